@@ -29,7 +29,7 @@ namespace miberen
 
 		public override void CheckForExpansionFiles()
 		{
-			NativeMessageHandler.FireNativeCallback(ExpansionFileManager.Instance.GetReceiverId(), 0, ModuleIdentifier);
+			NativeMessageHandler.FireNativeCallback(ExpansionFileManager.Instance.GetReceiverId(), (int) CallbackMethods.CALLBACK_ON_EXPANSION_FILE_AVAILABLE, ModuleIdentifier);
 		}
 	}
 }
