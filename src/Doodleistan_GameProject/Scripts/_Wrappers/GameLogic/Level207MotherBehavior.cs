@@ -3,7 +3,7 @@ using System;
 public class Level207MotherBehavior : ActorBehavior
 {
 	public Item Poolboard;
-	bool Aux = false;
+	bool mLeavingPoolLadder = false;
 
 	internal override void PlayAnimation(string currentAnimation)
 	{
@@ -16,15 +16,15 @@ public class Level207MotherBehavior : ActorBehavior
 
 		if (currentAnimation.Equals(AnimationState.MotherPoolLadderLeave.ToString()))
 		{
-			Aux = true;
+			mLeavingPoolLadder = true;
 		}
 	}
 
 	internal override void OnAdvanceFrame(int frameIndex)
 	{
-		if (Aux && frameIndex == 49)
+		if (mLeavingPoolLadder && frameIndex == 49)
 		{
-			Aux = false;
+			mLeavingPoolLadder = false;
 
 			GameInfo.Instance.Rottweiler.AnimController.SetIgnoreInfiniteLoopOnce();
 
