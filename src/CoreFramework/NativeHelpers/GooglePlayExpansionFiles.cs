@@ -5,7 +5,7 @@ using System;
 
 public class GooglePlayExpansionFiles
 {
-	private static GooglePlayExpansionFiles mInstance = null;
+	private static GooglePlayExpansionFiles sInstance = null;
 	private AndroidJavaObject mExpansionFileObject = null;
 
 	private GooglePlayExpansionFiles()
@@ -16,12 +16,12 @@ public class GooglePlayExpansionFiles
 	{
 		get
 		{
-			if (mInstance == null)
+			if (sInstance == null)
 			{
-				mInstance = new GooglePlayExpansionFiles();
+				sInstance = new GooglePlayExpansionFiles();
 			}
 
-			return mInstance;
+			return sInstance;
 		}
 	}
 
